@@ -53,11 +53,11 @@ namespace SimpleVisio
                             masterName = component.type;
                         Microsoft.Office.Interop.Visio.Master master = masters[masterName];
                         mastersList.Add(master);
-                        // The point recorded here is the one computed for the previous component,
-                        // so with CustomXY the first shape lands at (1,1) and each later shape at
-                        // the x/y of the component before it.
-                        pointsList.Add(Convert.ToDouble(nextPoint.X));
-                        pointsList.Add(Convert.ToDouble(nextPoint.Y));
+                        // With CustomXY each shape lands at its own component's x/y; otherwise at
+                        // the point computed after the previous component.
+                        Point point = appconf.CustomXY ? component.myPoint : nextPoint;
+                        pointsList.Add(Convert.ToDouble(point.X));
+                        pointsList.Add(Convert.ToDouble(point.Y));
 
                         // Flips the direction on every component: MOVEDOWN (1) becomes MOVERIGHT
                         // (0) and back, since |1-1| = 0 and |0-1| = 1.
@@ -108,8 +108,7 @@ namespace SimpleVisio
                         if (container.enabled)
                         {
                             Microsoft.Office.Interop.Visio.Master containerMaster = getContainer(visioApp, visioDocs, appconf.BASICVSS, appconf.containerShape);
-                            page.DropContainer(containerMaster, window.Selection);
-                            Microsoft.Office.Interop.Visio.Shape cs = page.Shapes[containerMaster.Index];
+                            Microsoft.Office.Interop.Visio.Shape cs = page.DropContainer(containerMaster, window.Selection);
                             cs.Text = container.name;
                             container.shape = cs;
                             container.index = containerMaster.Index;
@@ -161,13 +160,13 @@ namespace SimpleVisio
         }
 
         /// <summary>
-        /// The vss and containerShape arguments are not read; the returned master is always "Plain"
-        /// from the built-in containers stencil.
+        /// Opens the stencil that vss names and returns the master that containerShape names from the
+        /// built-in containers stencil.
         /// </summary>
         private static Microsoft.Office.Interop.Visio.Master getContainer(Microsoft.Office.Interop.Visio.Application app, Microsoft.Office.Interop.Visio.Documents docs, string vss, string containerShape)
         {
             short openFlag = (short)(VisOpenSaveArgs.visOpenRO | VisOpenSaveArgs.visOpenDocked);
-            Microsoft.Office.Interop.Visio.Document docVSSBasic = docs.OpenEx("basic_u.vss", openFlag);
+            Microsoft.Office.Interop.Visio.Document docVSSBasic = docs.OpenEx(vss, openFlag);
             Microsoft.Office.Interop.Visio.Masters mastersVSSBasic = docVSSBasic.Masters;
             Microsoft.Office.Interop.Visio.Master containerMaster = mastersVSSBasic["Rounded Rectangle"];
 
@@ -179,7 +178,7 @@ namespace SimpleVisio
             Microsoft.Office.Interop.Visio.Document inBuiltStencils = docs.OpenEx(stencilPath, inBuiltOpenFlag);
             Microsoft.Office.Interop.Visio.Masters containerMasters = inBuiltStencils.Masters;
 
-            return containerMasters["Plain"];
+            return containerMasters[containerShape];
         }
 
         /// <summary>

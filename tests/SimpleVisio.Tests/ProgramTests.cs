@@ -64,5 +64,33 @@ namespace SimpleVisio.Tests
 
             Assert.EndsWith("Shape 3 text: reads\nShape 3 BeginX glued to shape 1\nShape 3 EndX glued to shape 2\n", output);
         }
+
+        [Fact]
+        public void CustomXYDropsEachComponentAtItsOwnPoint()
+        {
+            string output = Run(Container(1, "Front end", false, Component(11, "Web", "", 2, 2) + Component(12, "Cache", "", 4, 2)), "TRUE");
+
+            Assert.StartsWith("Shape 1 dropped: Server at (2, 2)\nShape 2 dropped: Server at (4, 2)\n", output);
+        }
+
+        [Fact]
+        public void OnlyAnEnabledContainerGetsAShapeAroundItsOwnComponents()
+        {
+            string output = Run(Container(1, "Tools", false, Component(11, "Monitor", "", 1, 1))
+                + Container(2, "Front end", true, Component(21, "Web", "", 1, 1) + Component(22, "Cache", "", 1, 1)), containerShape: "Classic");
+
+            Assert.Equal("Shape 1 dropped: Server at (1, 1)\nShape 1 text: Monitor\nShape 2 dropped: Server at (3, 1)\n"
+                + "Shape 3 dropped: Server at (1, 5)\nShape 2 text: Web\nShape 3 text: Cache\n"
+                + "Shape 4 container: Classic holding 2, 3\nShape 4 text: Front end\n", output);
+        }
+
+        [Fact]
+        public void AContainerConnectorIsGluedFromTheContainerShape()
+        {
+            string output = Run(Container(1, "Front end", true, Component(11, "Web", "", 1, 1) + "<containerconnector><id>2</id><name>calls</name></containerconnector>")
+                + Container(2, "Back end", true, Component(21, "Orders DB", "", 1, 1)));
+
+            Assert.EndsWith("Shape 5 text: calls\nShape 5 BeginX glued to shape 2\nShape 5 EndX glued to shape 4\n", output);
+        }
     }
 }
