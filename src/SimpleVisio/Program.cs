@@ -111,9 +111,9 @@ namespace SimpleVisio
                             Microsoft.Office.Interop.Visio.Shape cs = page.DropContainer(containerMaster, window.Selection);
                             cs.Text = container.name;
                             container.shape = cs;
-                            container.index = containerMaster.Index;
+                            container.index = cs.Index;
                             shapesMap.Add(container.id, container.shape);
-                            mapParentShape.Add(container.id, containerMaster.Index);
+                            mapParentShape.Add(container.id, cs.Index);
                         }
 
                         // Clearing the selection keeps this container's shapes out of the next
@@ -156,6 +156,8 @@ namespace SimpleVisio
             }
             catch (Exception e)
             {
+                Console.Error.WriteLine(e.Message);
+                Environment.ExitCode = 1;
             }
         }
 

@@ -26,10 +26,10 @@ namespace SimpleVisio.Tests
                 + "<add key='BasicStyleSheet' value='basic_u.vss'/><add key='InputXML' value='diagram.xml'/>"
                 + "<add key='CustomXY' value='" + customXY + "'/></appSettings></configuration>");
             File.WriteAllText(Path.Combine(dir, "diagram.xml"), "<diagram>" + containers + "</diagram>");
-            var start = new ProcessStartInfo("mono", "SimpleVisio.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+            var start = new ProcessStartInfo("mono", "SimpleVisio.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             using (Process program = Process.Start(start))
             {
-                string output = program.StandardOutput.ReadToEnd().Replace("\r", "");
+                string output = (program.StandardOutput.ReadToEnd() + program.StandardError.ReadToEnd()).Replace("\r", "");
                 program.WaitForExit();
                 Directory.Delete(dir, true);
                 return output;
@@ -91,6 +91,14 @@ namespace SimpleVisio.Tests
                 + Container(2, "Back end", true, Component(21, "Orders DB", "", 1, 1)));
 
             Assert.EndsWith("Shape 5 text: calls\nShape 5 BeginX glued to shape 2\nShape 5 EndX glued to shape 4\n", output);
+        }
+
+        [Fact]
+        public void AFailureIsReportedInsteadOfDropped()
+        {
+            string output = Run(Container(1, "Front end", false, Component(11, "Web", "Mainframe", 1, 1)));
+
+            Assert.Equal("No master named Mainframe\n", output);
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Drawing;
 namespace SimpleVisio.Model
 {
     /// <summary>
-    /// shape is set only for enabled containers; index ends up as the container master's index, or
+    /// shape is set only for enabled containers; index ends up as the container shape's index, or
     /// the last component's index when disabled.
     /// </summary>
     public class Container
