@@ -24,7 +24,7 @@ namespace SimpleVisio
                 Point nextPoint = new Point(1, 1);
 
                 var shapesMap = new Dictionary<int, Microsoft.Office.Interop.Visio.Shape>();
-                var mapParentShape = new Dictionary<int, dynamic>();
+                var shapeIndexMap = new Dictionary<int, dynamic>();
 
                 Microsoft.Office.Interop.Visio.Document backgroundDoc =
                     visioDocs.AddEx(appconf.STARTTEMPLATE,
@@ -95,7 +95,7 @@ namespace SimpleVisio
                             // Ids share one map across components and containers, so a duplicate
                             // id anywhere throws ArgumentException here.
                             shapesMap.Add(component.id, component.shape);
-                            mapParentShape.Add(component.id, s1.Index);
+                            shapeIndexMap.Add(component.id, s1.Index);
                             // Flag 2 adds each shape to the current selection, so after the loop
                             // the window selection holds exactly this container's shapes for
                             // DropContainer.
@@ -113,7 +113,7 @@ namespace SimpleVisio
                             container.shape = cs;
                             container.index = cs.Index;
                             shapesMap.Add(container.id, container.shape);
-                            mapParentShape.Add(container.id, cs.Index);
+                            shapeIndexMap.Add(container.id, cs.Index);
                         }
 
                         // Clearing the selection keeps this container's shapes out of the next
@@ -152,7 +152,6 @@ namespace SimpleVisio
                         ConnectShapes(shape1, shape2, connector1);
                     }
                 }
-                var c = page.Shapes.Count;
             }
             catch (Exception e)
             {

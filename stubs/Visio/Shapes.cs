@@ -8,8 +8,6 @@ namespace Microsoft.Office.Interop.Visio
     {
         private readonly List<Shape> shapes = new List<Shape>();
 
-        public short Count => (short)shapes.Count;
-
         public Shape get_ItemFromID16(short id)
         {
             return shapes.First(shape => shape.Index == id);
