@@ -11,8 +11,8 @@ namespace SimpleVisio.Util
         }
 
         /// <summary>
-        /// The caller alternates directions, so positions run (1,1) then (1,5) then (3,5) then
-        /// (1,9): two shapes per row, rows four units apart.
+        /// The caller alternates directions, so positions run (1,1) then (3,1) then (1,5) then
+        /// (3,5): two shapes per row, rows four units apart.
         /// </summary>
         public static Point getNextPoint(Point p, Direction direction)
         {
