@@ -21,7 +21,7 @@ namespace Microsoft.Office.Interop.Visio
         /// <summary>
         /// Dropping the connector tool drops a dynamic connector.
         /// </summary>
-        public Master ConnectorToolDataObject => new Master("Dynamic Connector", 0);
+        public Master ConnectorToolDataObject => new Master("Dynamic Connector");
 
         /// <summary>
         /// The stand-in's own stencil file for the type, beside the program: visBuiltInStencilContainers

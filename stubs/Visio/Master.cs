@@ -1,16 +1,13 @@
-// Stand-in for a Visio master: its name and its place in its file, from 1.
+// Stand-in for a Visio master: only its name.
 namespace Microsoft.Office.Interop.Visio
 {
     public class Master
     {
         internal readonly string name;
 
-        internal Master(string name, short index)
+        internal Master(string name)
         {
             this.name = name;
-            Index = index;
         }
-
-        public short Index { get; }
     }
 }

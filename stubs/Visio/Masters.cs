@@ -20,10 +20,9 @@ namespace Microsoft.Office.Interop.Visio
         {
             get
             {
-                int place = Array.IndexOf(names, name);
-                if (place < 0)
+                if (Array.IndexOf(names, name) < 0)
                     throw new ArgumentException("No master named " + name);
-                return new Master(name, (short)(place + 1));
+                return new Master(name);
             }
         }
     }
